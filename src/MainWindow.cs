@@ -11,13 +11,48 @@ namespace SERTools;
 public sealed class MainWindow : Window
 {
     private readonly StackPanel _panel = new() { Spacing = 8, Padding = new Thickness(24) };
+    private readonly ScrollViewer _root;
 
     public MainWindow()
     {
         Title = Strings.Get("Subtitle");
+        _root = new ScrollViewer { Content = _panel };
+        Content = _root;
+        ApplyTheme();
+
         _panel.Children.Add(new TextBlock { Text = Strings.Get("Title"), FontSize = 28 });
         _panel.Children.Add(new TextBlock { Text = Strings.Get("Subtitle"), Opacity = 0.7 });
+        AddSettings();
         _panel.Children.Add(new TextBlock { Text = Strings.Get("Version"), Opacity = 0.5 });
-        Content = new ScrollViewer { Content = _panel };
     }
+
+    private void AddHeader(string key) =>
+        _panel.Children.Add(new TextBlock { Text = Strings.Get(key), FontSize = 20, Margin = new Thickness(0, 16, 0, 0) });
+
+    private void AddSettings()
+    {
+        AddHeader("Settings");
+        var theme = new ComboBox { Header = Strings.Get("ThemeMode"), ItemsSource = new[] { Strings.Get("ThemeSystem"), Strings.Get("ThemeLight"), Strings.Get("ThemeDark") }, SelectedIndex = (int)AppConfig.Theme };
+        theme.SelectionChanged += (_, _) =>
+        {
+            AppConfig.Theme = (ThemeMode)theme.SelectedIndex;
+            AppConfig.Save();
+            ApplyTheme();
+        };
+        var hint = new TextBlock { Text = Strings.Get("LanguageHint"), Visibility = Visibility.Collapsed };
+        var lang = new ComboBox { Header = Strings.Get("Language"), ItemsSource = new[] { Strings.Get("LangChinese"), Strings.Get("LangEnglish") }, SelectedIndex = (int)AppConfig.Lang };
+        lang.SelectionChanged += (_, _) =>
+        {
+            AppConfig.Lang = (Language)lang.SelectedIndex;
+            AppConfig.Save();
+            hint.Visibility = Visibility.Visible;
+        };
+        _panel.Children.Add(theme);
+        _panel.Children.Add(lang);
+        _panel.Children.Add(hint);
+    }
+
+    // ThemeMode and ElementTheme share their order: System is Default, which follows the Windows
+    // app theme, then Light, then Dark.
+    private void ApplyTheme() => _root.RequestedTheme = (ElementTheme)AppConfig.Theme;
 }
