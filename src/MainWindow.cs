@@ -22,12 +22,40 @@ public sealed class MainWindow : Window
 
         _panel.Children.Add(new TextBlock { Text = Strings.Get("Title"), FontSize = 28 });
         _panel.Children.Add(new TextBlock { Text = Strings.Get("Subtitle"), Opacity = 0.7 });
+        AddMemory();
         AddSettings();
         _panel.Children.Add(new TextBlock { Text = Strings.Get("Version"), Opacity = 0.5 });
     }
 
     private void AddHeader(string key) =>
         _panel.Children.Add(new TextBlock { Text = Strings.Get(key), FontSize = 20, Margin = new Thickness(0, 16, 0, 0) });
+
+    private void AddMemory()
+    {
+        AddHeader("Memory");
+        var status = new TextBlock();
+        var result = new TextBlock();
+        var optimize = new Button { Content = Strings.Get("OptimizeMemory") };
+        async Task ShowStatus()
+        {
+            status.Text = Strings.Get("GettingMemory");
+            var (load, used, total) = await Task.Run(MemoryOptimizer.GetStatus);
+            status.Text = $"{load}% · {MemoryOptimizer.FormatSize(used)} / {MemoryOptimizer.FormatSize(total)}";
+        }
+        optimize.Click += async (_, _) =>
+        {
+            optimize.IsEnabled = false;
+            result.Text = Strings.Get("Optimizing");
+            var (count, freed) = await Task.Run(MemoryOptimizer.Optimize);
+            result.Text = Strings.Get("Optimized", count, MemoryOptimizer.FormatSize(freed));
+            await ShowStatus();
+            optimize.IsEnabled = true;
+        };
+        _panel.Children.Add(status);
+        _panel.Children.Add(optimize);
+        _panel.Children.Add(result);
+        _ = ShowStatus();
+    }
 
     private void AddSettings()
     {
