@@ -23,6 +23,7 @@ public sealed class MainWindow : Window
         _panel.Children.Add(new TextBlock { Text = Strings.Get("Title"), FontSize = 28 });
         _panel.Children.Add(new TextBlock { Text = Strings.Get("Subtitle"), Opacity = 0.7 });
         AddMemory();
+        AddRecycleBin();
         AddSettings();
         _panel.Children.Add(new TextBlock { Text = Strings.Get("Version"), Opacity = 0.5 });
     }
@@ -55,6 +56,23 @@ public sealed class MainWindow : Window
         _panel.Children.Add(optimize);
         _panel.Children.Add(result);
         _ = ShowStatus();
+    }
+
+    private void AddRecycleBin()
+    {
+        AddHeader("CatRecycleBin");
+        var result = new TextBlock();
+        var clean = new Button { Content = Strings.Get("Clean") };
+        clean.Click += async (_, _) =>
+        {
+            result.Text = Strings.Get("Cleaning", Strings.Get("CatRecycleBin"));
+            // An already empty bin fails the call too, so the outcome is not shown as an error.
+            await Task.Run(RecycleBin.Empty);
+            result.Text = Strings.Get("CleanDone");
+        };
+        _panel.Children.Add(new TextBlock { Text = Strings.Get("CatRecycleBinDesc"), Opacity = 0.7 });
+        _panel.Children.Add(clean);
+        _panel.Children.Add(result);
     }
 
     private void AddSettings()

@@ -1,11 +1,14 @@
 /*
- * Stand-in for the Windows system libraries kernel32.dll and psapi.dll, so that the program's
+ * Stand-in for the Windows system libraries kernel32.dll, psapi.dll and shell32.dll, so that the program's
  * NativeMethods run on Linux in the tests. It is built by tests/SERTools.Tests.csproj into the
  * test output folder under those file names. It is not Windows: it answers from Linux's own
  * figures and processes, and a working set here is only a name, so trimming one succeeds without
- * doing anything to the process.
+ * doing anything to the process. A drive's recycle bin is a folder named $Recycle.Bin.
  */
+#define _XOPEN_SOURCE 500
 #include <errno.h>
+#include <ftw.h>
+#include <iconv.h>
 #include <signal.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -73,4 +76,38 @@ BOOL SetProcessWorkingSetSizeEx(void *process, int64_t min, int64_t max, int fla
     (void)max;
     (void)flags;
     return process != NULL;
+}
+
+static int removed;
+
+static int remove_entry(const char *path, const struct stat *info, int type, struct FTW *walk)
+{
+    (void)info;
+    (void)type;
+    if (walk->level > 0 && remove(path) == 0) removed++;
+    return 0;
+}
+
+/*
+ * Empties root's $Recycle.Bin, or the current directory's where root is null (the stand-in for all
+ * drives). 0 when something was removed, E_UNEXPECTED when the bin was empty or missing.
+ */
+int SHEmptyRecycleBin(void *hwnd, const uint16_t *root, int flags)
+{
+    char dir[4096] = ".", bin[4200];
+    (void)hwnd;
+    (void)flags;
+    if (root) {
+        size_t in_left = 0, out_left = sizeof dir - 1;
+        char *in = (char *)root, *out = dir;
+        while (root[in_left / 2]) in_left += 2;
+        iconv_t utf16 = iconv_open("UTF-8", "UTF-16LE");
+        iconv(utf16, &in, &in_left, &out, &out_left);
+        iconv_close(utf16);
+        *out = 0;
+    }
+    snprintf(bin, sizeof bin, "%s/$Recycle.Bin", dir);
+    removed = 0;
+    nftw(bin, remove_entry, 16, FTW_DEPTH | FTW_PHYS);
+    return removed > 0 ? 0 : (int)0x8000FFFF;
 }
