@@ -20,11 +20,11 @@ public static class MemoryOptimizer
 
     /// <summary>
     /// Trims every process it may open; a process whose handle is refused is skipped. Returns the
-    /// number of processes trimmed and the growth of available memory in bytes, never below 0.
+    /// number of processes trimmed and the fall of used memory in bytes, never below 0.
     /// </summary>
     public static (int Count, ulong Freed) Optimize()
     {
-        var before = AvailablePhysical();
+        var before = GetStatus().Used;
         var count = 0;
         foreach (var process in Process.GetProcesses())
         {
@@ -38,15 +38,8 @@ public static class MemoryOptimizer
                 NativeMethods.CloseHandle(handle);
             }
         }
-        var after = AvailablePhysical();
-        return (count, after > before ? after - before : 0);
-    }
-
-    private static ulong AvailablePhysical()
-    {
-        var status = new NativeMethods.MEMORYSTATUSEX();
-        NativeMethods.GlobalMemoryStatusEx(status);
-        return status.ullAvailPhys;
+        var after = GetStatus().Used;
+        return (count, before > after ? before - after : 0);
     }
 
     /// <summary>
