@@ -1,6 +1,6 @@
 /*
- * Stand-in for the Windows system libraries kernel32.dll, psapi.dll and shell32.dll, so that the program's
- * NativeMethods run on Linux in the tests. It is built by tests/SERTools.Tests.csproj into the
+ * Stand-in for the Windows system libraries kernel32.dll, psapi.dll and shell32.dll, so that the
+ * program's NativeMethods run on Linux in the tests. It is built by tests/SERTools.Tests.csproj into the
  * test output folder under those file names. It is not Windows: it answers from Linux's own
  * figures and processes, and a working set here is only a name, so trimming one succeeds without
  * doing anything to the process. A drive's recycle bin is a folder named $Recycle.Bin.
@@ -44,14 +44,12 @@ static uint64_t meminfo(const char *name)
     return value;
 }
 
-/* Physical memory and, as the page file, memory plus swap. The virtual fields are left at 0. */
+/* Physical memory only, the fields that the program reads; the others are left at 0. */
 BOOL GlobalMemoryStatusEx(MEMORYSTATUSEX *status)
 {
     if (status->dwLength != sizeof(MEMORYSTATUSEX)) return 0;
     status->ullTotalPhys = meminfo("MemTotal:");
     status->ullAvailPhys = meminfo("MemAvailable:");
-    status->ullTotalPageFile = status->ullTotalPhys + meminfo("SwapTotal:");
-    status->ullAvailPageFile = status->ullAvailPhys + meminfo("SwapFree:");
     status->dwMemoryLoad = status->ullTotalPhys == 0 ? 0
         : (uint32_t)((status->ullTotalPhys - status->ullAvailPhys) * 100 / status->ullTotalPhys);
     return status->ullTotalPhys != 0;
