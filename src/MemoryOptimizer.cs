@@ -31,7 +31,7 @@ public static class MemoryOptimizer
             using (process)
             {
                 var handle = NativeMethods.OpenProcess(
-                    NativeMethods.PROCESS_QUERY_INFORMATION_VALUE | NativeMethods.PROCESS_SET_QUOTA_VALUE, false, process.Id);
+                    NativeMethods.PROCESS_QUERY_INFORMATION | NativeMethods.PROCESS_SET_QUOTA, false, process.Id);
                 if (handle == IntPtr.Zero) continue;
                 if (NativeMethods.EmptyWorkingSet(handle) || NativeMethods.SetProcessWorkingSetSizeEx(handle, -1, -1, 0))
                     count++;

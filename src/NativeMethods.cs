@@ -10,18 +10,11 @@ internal static class NativeMethods
     /// <summary>
     /// Access right that SetProcessWorkingSetSizeEx requires on the handle passed to it.
     /// </summary>
-    private const int PROCESS_SET_QUOTA = 0x0100;
+    public const int PROCESS_SET_QUOTA = 0x0100;
     /// <summary>
     /// Access right for querying a process; OpenProcess callers combine it with PROCESS_SET_QUOTA.
     /// </summary>
-    private const int PROCESS_QUERY_INFORMATION = 0x0400;
-
-    /// <summary>
-    /// Public copies of the same rights, for callers outside this class. They must stay equal to
-    /// the private constants.
-    /// </summary>
-    public const int PROCESS_SET_QUOTA_VALUE = 0x0100;
-    public const int PROCESS_QUERY_INFORMATION_VALUE = 0x0400;
+    public const int PROCESS_QUERY_INFORMATION = 0x0400;
 
     /// <summary>
     /// Returns IntPtr.Zero on failure, for example when access is denied for a protected or
