@@ -1,5 +1,3 @@
-using Microsoft.UI.Dispatching;
-
 namespace SERTools.Helpers;
 
 /// <summary>
