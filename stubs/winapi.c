@@ -8,7 +8,6 @@
 #define _XOPEN_SOURCE 500
 #include <errno.h>
 #include <ftw.h>
-#include <iconv.h>
 #include <signal.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -87,25 +86,16 @@ static int remove_entry(const char *path, const struct stat *info, int type, str
 }
 
 /*
- * Empties root's $Recycle.Bin, or the current directory's where root is null (the stand-in for all
- * drives). 0 when something was removed, E_UNEXPECTED when the bin was empty or missing.
+ * Empties the current directory's $Recycle.Bin, the stand-in for the bins of all drives; the
+ * program passes no root. 0 when something was removed, E_UNEXPECTED when the bin was empty or
+ * missing.
  */
 int SHEmptyRecycleBin(void *hwnd, const uint16_t *root, int flags)
 {
-    char dir[4096] = ".", bin[4200];
     (void)hwnd;
+    (void)root;
     (void)flags;
-    if (root) {
-        size_t in_left = 0, out_left = sizeof dir - 1;
-        char *in = (char *)root, *out = dir;
-        while (root[in_left / 2]) in_left += 2;
-        iconv_t utf16 = iconv_open("UTF-8", "UTF-16LE");
-        iconv(utf16, &in, &in_left, &out, &out_left);
-        iconv_close(utf16);
-        *out = 0;
-    }
-    snprintf(bin, sizeof bin, "%s/$Recycle.Bin", dir);
     removed = 0;
-    nftw(bin, remove_entry, 16, FTW_DEPTH | FTW_PHYS);
+    nftw("$Recycle.Bin", remove_entry, 16, FTW_DEPTH | FTW_PHYS);
     return removed > 0 ? 0 : (int)0x8000FFFF;
 }
